@@ -4,6 +4,11 @@ using UnityEngine;
 [Serializable]
 public partial class PseudoRotate_mult_gyro : MonoBehaviour
 {
+    public float        sensH, sensV, sensAccH, sensAccV, smooth, smoothAcceleration;
+    public Vector3      zeroAc, accel, curAc, initialPos;
+    public bool         gyroEnabled;
+    public float        GetAxisV, GetAxisH, diffV, diffH, CurTrPosV, CurTrPosH;
+
     public PseudoRotate_mult_gyro()
     {
         sensH           = 1;

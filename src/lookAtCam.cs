@@ -4,6 +4,12 @@ using UnityEngine;
 [Serializable]
 public partial class lookAtCam : MonoBehaviour
 {
+    public Transform    target;
+    public float        damping;
+    public bool         smooth;
+    // The up vector of the instant LookAt.
+    public float        x, y, z;
+
     public lookAtCam()
     {
         damping     = 6.0f;
