@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, which can't run here: it holds only the members that
-// src/, the example and the tests call. The quaternion math is handed on to System.Numerics.
+// A plain stand-in for the Unity engine, which can't run here: only the members that src/, the
+// example and the tests call.
 using System;
 using N = System.Numerics;
 
@@ -13,7 +13,6 @@ namespace UnityEngine
     public class Component : Object
     {
         public Transform transform = new Transform();
-        // Null unless the scene gives the object one.
         public Rigidbody rigidbody;
     }
 
@@ -44,7 +43,7 @@ namespace UnityEngine
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-        public static Vector3 zero => new Vector3(0, 0, 0);
+        public static Vector3 zero => new Vector3();
 
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
@@ -87,7 +86,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        // Set by the host, once a frame.
         public static float deltaTime;
     }
 }
