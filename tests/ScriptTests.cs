@@ -14,12 +14,16 @@ public class ScriptTests
     }
 
     [Fact]
-    public void SmoothCameraTurnsPartWayTowardTarget()
+    public void SmoothCameraTurnsPartWayTowardTargetAndKeepsRotationWithoutOne()
     {
         var cam = Camera(true);
         cam.LateUpdate();
         var look = Quaternion.LookRotation(cam.target.position - cam.transform.position);
-        Assert.Equal(Quaternion.Slerp(Quaternion.identity, look, Time.deltaTime * 6), cam.transform.rotation);
+        var turned = Quaternion.Slerp(Quaternion.identity, look, Time.deltaTime * 6);
+        Assert.Equal(turned, cam.transform.rotation);
+        cam.target = null;
+        cam.LateUpdate();
+        Assert.Equal(turned, cam.transform.rotation);
     }
 
     [Fact]
@@ -28,15 +32,6 @@ public class ScriptTests
         var cam = Camera(false);
         cam.LateUpdate();
         Assert.Equal(Quaternion.LookRotation(cam.target.position - cam.transform.position), cam.transform.rotation);
-    }
-
-    [Fact]
-    public void CameraWithoutTargetKeepsRotation()
-    {
-        var cam = Camera(true);
-        cam.target = null;
-        cam.LateUpdate();
-        Assert.Equal(Quaternion.identity, cam.transform.rotation);
     }
 
     [Fact]
