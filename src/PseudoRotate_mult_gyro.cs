@@ -97,16 +97,15 @@ public partial class PseudoRotate_mult_gyro : MonoBehaviour
         CurTrPosH       =   GetAxisH;
 
         {
-            // Unlike the accelerometer path, this adds the raw reading every frame. It maps
-            // accel.x to vertical and accel.y to horizontal.
-            float   clampedY            =   Mathf.Clamp(transform.localPosition.y + accel.x * sensV, -0.35f, 0.35f);
+            // As in the accelerometer path only the change moves the object, but not inverted.
+            float   clampedY            =   Mathf.Clamp(transform.localPosition.y + diffV, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
             position.y                  =   clampedY;
             transform.localPosition     =   position;
         }
 
         {
-            float   clampedX            =   Mathf.Clamp(transform.localPosition.x + accel.y * sensH, -0.35f, 0.35f);
+            float   clampedX            =   Mathf.Clamp(transform.localPosition.x + diffH, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
             position.x                  =   clampedX;
             transform.localPosition     =   position;

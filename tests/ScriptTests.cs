@@ -82,13 +82,15 @@ public class ScriptTests
     }
 
     [Fact]
-    public void GyroAddsRawReadingEachFrameWithinBounds()
+    public void GyroShiftsBySmoothedChangeWithinBounds()
     {
         var tilted = Tilted(true);
         var position = Frame(tilted, 0.1f, 0.2f);
-        Assert.Equal((0.2f, 0.1f), (position.x, position.y));
+        Assert.Equal(0.1f / 6, position.x, 6);
+        Assert.Equal(0.2f / 6, position.y, 6);
+        tilted.sensH = tilted.sensV = 100;
         position = Frame(tilted, 0.1f, 0.2f);
-        Assert.Equal((0.35f, 0.2f), (position.x, position.y));
+        Assert.Equal((0.35f, 0.35f), (position.x, position.y));
     }
 
     [Fact]
