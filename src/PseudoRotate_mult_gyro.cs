@@ -72,16 +72,14 @@ public partial class PseudoRotate_mult_gyro : MonoBehaviour
 
         {
             // The vertical delta is inverted, and both axes stay within ±0.35 local units.
-            float   clampedY            =   Mathf.Clamp(transform.localPosition.y + -diffV, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
-            position.y                  =   clampedY;
+            position.y                  =   Mathf.Clamp(position.y - diffV, -0.35f, 0.35f);
             transform.localPosition     =   position;
         }
 
         {
-            float   clampedX            =   Mathf.Clamp(transform.localPosition.x + diffH, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
-            position.x                  =   clampedX;
+            position.x                  =   Mathf.Clamp(position.x + diffH, -0.35f, 0.35f);
             transform.localPosition     =   position;
         }
     }
@@ -98,16 +96,14 @@ public partial class PseudoRotate_mult_gyro : MonoBehaviour
 
         {
             // As in the accelerometer path only the change moves the object, but not inverted.
-            float   clampedY            =   Mathf.Clamp(transform.localPosition.y + diffV, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
-            position.y                  =   clampedY;
+            position.y                  =   Mathf.Clamp(position.y + diffV, -0.35f, 0.35f);
             transform.localPosition     =   position;
         }
 
         {
-            float   clampedX            =   Mathf.Clamp(transform.localPosition.x + diffH, -0.35f, 0.35f);
             Vector3 position            =   transform.localPosition;
-            position.x                  =   clampedX;
+            position.x                  =   Mathf.Clamp(position.x + diffH, -0.35f, 0.35f);
             transform.localPosition     =   position;
         }
     }
